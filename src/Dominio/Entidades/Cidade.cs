@@ -1,0 +1,9 @@
+using System;
+using System.Collections.Generic;
+
+namespace ValriRex.Foco.Backend.Dominio.Entidades;
+
+public partial class Cidade
+{
+    public int Idcidade { get; set; }
+}
