@@ -1,3 +1,4 @@
+using System;
 using Microsoft.EntityFrameworkCore;
 using ValriRex.Foco.Backend.Dados.Configuracoes.Entidades;
 using ValriRex.Foco.Backend.Dados.Configuracoes.Views;
@@ -14,7 +15,8 @@ public class FocoContext : DbContext
 {
     /// <summary>
     /// Parameterless constructor, so the context can be created without injected options. Used this
-    /// way, it carries no provider or connection string from this class.
+    /// way, OnConfiguring connects it to MySQL with the connection string of the environment
+    /// variable ConnectionStrings__FocoContext.
     /// </summary>
     public FocoContext()
     {
@@ -101,6 +103,18 @@ public class FocoContext : DbContext
     /// Also view-backed: one row per employee, keyed by employee id.
     /// </summary>
     public virtual DbSet<Funcionario_VencimentoFerias> Funcionario_VencimentoFeriasView { get; set; }
+
+    /// <summary>
+    /// Used only when the options are not already configured, as with the parameterless constructor.
+    /// </summary>
+    protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
+    {
+        if (!optionsBuilder.IsConfigured)
+        {
+            string? conexao = Environment.GetEnvironmentVariable("ConnectionStrings__FocoContext");
+            optionsBuilder.UseMySql(conexao, ServerVersion.AutoDetect(conexao));
+        }
+    }
 
     /// <summary>
     /// Order of ApplyConfiguration calls does not matter: the model is built only after all of them
