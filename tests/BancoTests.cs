@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Microsoft.EntityFrameworkCore;
+using MySqlConnector;
 using ValriRex.Foco.Backend.Dados.Entidades;
 using ValriRex.Foco.Backend.Dados.Repositorios;
 using ValriRex.Foco.Backend.Dominio.Entidades;
@@ -144,6 +145,19 @@ public class BancoTests
         Assert.Equal(marca, perfilLido.Descricao);
         Assert.True(perfilLido.Ativo);
         Assert.Equal("Ler", Assert.Single(perfilLido.Usuarioperfilpermissaos).IdpermissaoNavigation!.Descricao);
+    }
+
+    [Fact]
+    public void J1_OModeloCriaOEsquemaNumBancoVazio()
+    {
+        string conexao = Environment.GetEnvironmentVariable("ConnectionStrings__FocoContext")!;
+        string vazio = new MySqlConnectionStringBuilder(conexao) { Database = "foco_modelo" }.ConnectionString;
+        using var ctx = new FocoContext(new DbContextOptionsBuilder<FocoContext>().UseMySql(vazio, ServerVersion.AutoDetect(conexao)).Options);
+        ctx.Database.EnsureDeleted();
+
+        Assert.True(ctx.Database.EnsureCreated());
+        ctx.Escolaridades.Add(new Escolaridade { Descricao = "Médio" });
+        Assert.Equal(1, ctx.SaveChanges());
     }
 
     [Fact]

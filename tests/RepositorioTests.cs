@@ -163,6 +163,31 @@ public class RepositorioTests
     }
 
     [Fact]
+    public void Update_DeUmaNovaInstanciaComAAtualLidaPeloMesmoContexto_GravaNosDoisRepositorios()
+    {
+        var funcionario = new Funcionario { Nomecompleto = "Ana" };
+        using (var ctx = new FocoContext())
+            new BaseRepositorio<Funcionario>(ctx).Insert(funcionario);
+        int id = funcionario.Idfuncionario;
+
+        using (var ctx = new FocoContext())
+        {
+            var repositorio = new BaseRepositorio<Funcionario>(ctx);
+            repositorio.SelectById(id);
+            repositorio.Update(new Funcionario { Idfuncionario = id, Nomecompleto = "Ana Lima" });
+        }
+        using (var ctx = new FocoContext())
+        {
+            var repositorio = new BaseGeraLogRepositorio<Funcionario>(ctx, new LogRepositorio());
+            repositorio.Update(new Funcionario { Idfuncionario = id, Nomecompleto = "Ana Souza" }, repositorio.SelectById(id), id, null);
+        }
+
+        using (var ctx = new FocoContext())
+            Assert.Equal("Ana Souza", ctx.Funcionarios.Find(id)!.Nomecompleto);
+        Assert.Equal("Tabela 'FUNCIONARIO': campo 'NOMECOMPLETO' alterado de 'Ana Lima' para 'Ana Souza'.", Assert.Single(LogsDe(id)).Descricao);
+    }
+
+    [Fact]
     public void Update_Entidade_FormataDatasECortaValoresLongos()
     {
         var atual = new Funcionario { Dataadmissao = new DateTime(2020, 1, 2, 8, 30, 15), Alergias = new string('a', 401) };

@@ -123,8 +123,9 @@ public class FocoContext : DbContext
     protected override void OnModelCreating(ModelBuilder modelBuilder)
     {
         // Model-wide default collation, applied to text columns when the schema is created by
-        // migrations. A per-property collation in a configuration class overrides it.
-        modelBuilder.UseCollation("Latin1_General_CI_AS");
+        // migrations; the same case-insensitive collation as the database of schema.sql. A
+        // per-property collation in a configuration class overrides it.
+        modelBuilder.UseCollation("utf8mb4_general_ci");
 
         // Every entity needs its configuration listed here; one left out falls back to convention
         // mapping, and its table and column names may no longer match the database.

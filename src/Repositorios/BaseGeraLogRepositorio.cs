@@ -55,6 +55,13 @@ namespace ValriRex.Foco.Backend.Dados.Repositorios
             // without saving; the SaveChanges below persists them together with the update.
             _logRepositorio.Update_Entidade<TEntity>(_dbContext, entity_Atual, entity_Novo, id, idUsuario);
 
+            // An instance with the same key that this context already tracks (entity_Atual read by
+            // SelectById, say) is let go, or attaching entity_Novo would throw.
+            var entrada = _dbContext.Entry(entity_Novo);
+            var rastreada = _dbContext.Set<TEntity>().Local.FindEntryUntyped(entrada.Metadata.FindPrimaryKey()!.Properties.Select(p => entrada.Property(p.Name).CurrentValue));
+            if (rastreada != null && rastreada.Entity != entity_Novo)
+                rastreada.State = EntityState.Detached;
+
             // Marking the whole entity Modified writes every column, not only the ones that
             // differ, so entity_Novo must carry all current values, not just the changed ones.
             _dbContext.Entry(entity_Novo).State = EntityState.Modified;

@@ -38,6 +38,13 @@ namespace ValriRex.Foco.Backend.Dados.Repositorios
         /// <param name="entity"></param>
         public void Update(TEntity entity)
         {
+            // An instance with the same key that this context already tracks (read by SelectById,
+            // say) is let go, or attaching this one would throw.
+            var entrada = _dbContext.Entry(entity);
+            var rastreada = _dbContext.Set<TEntity>().Local.FindEntryUntyped(entrada.Metadata.FindPrimaryKey()!.Properties.Select(p => entrada.Property(p.Name).CurrentValue));
+            if (rastreada != null && rastreada.Entity != entity)
+                rastreada.State = EntityState.Detached;
+
             // The whole entity is attached as Modified, so every mapped column is written. A
             // detached instance must hold all current values.
             _dbContext.Entry(entity).State = EntityState.Modified;

@@ -14,11 +14,12 @@ namespace ValriRex.Foco.Backend.Dados.Repositorios
         {
             // A new context is created on every call, independent of any injected one, so the time
             // comes from the server's clock and session.
-            FocoContext _dbContext = new();
+            // Disposing the context also closes the connection it opened, even when the query throws.
+            using FocoContext _dbContext = new();
 
             //faz o comando
             var conecao = _dbContext.Database.GetDbConnection();
-            var comando = conecao.CreateCommand();
+            using var comando = conecao.CreateCommand();
 
             comando.CommandText = "SELECT NOW()";
 
