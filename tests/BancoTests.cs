@@ -24,7 +24,7 @@ public class BancoTests
     }
 
     [Fact]
-    public void J1_CadaTabelaMapeadaGravaELeDeVoltaComSuasLigacoes()
+    public void CadaTabelaMapeadaGravaELeDeVoltaComSuasLigacoes()
     {
         string marca = Guid.NewGuid().ToString("N")[..10];
         int idFuncionario;
@@ -148,7 +148,7 @@ public class BancoTests
     }
 
     [Fact]
-    public void J1_OModeloCriaOEsquemaNumBancoVazio()
+    public void OModeloCriaOEsquemaNumBancoVazio()
     {
         string conexao = Environment.GetEnvironmentVariable("ConnectionStrings__FocoContext")!;
         string vazio = new MySqlConnectionStringBuilder(conexao) { Database = "foco_modelo" }.ConnectionString;
@@ -161,7 +161,7 @@ public class BancoTests
     }
 
     [Fact]
-    public void J2_AsViewsDaoAPosicaoEmVigorEOVencimentoDasFerias()
+    public void AsViewsDaoAPosicaoEmVigorEOVencimentoDasFerias()
     {
         int idComFerias, idSemFerias, idPosicaoNova;
         using (var ctx = new FocoContext())
@@ -195,7 +195,7 @@ public class BancoTests
     }
 
     [Fact]
-    public void J9_DataAtualVemDoRelogioDoServidor()
+    public void DataAtualVemDoRelogioDoServidor()
     {
         DateTime dataAtual = DataAtualRepositorio.getDataAtual();
 

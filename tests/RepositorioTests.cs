@@ -42,7 +42,7 @@ public class RepositorioTests
     }
 
     [Fact]
-    public void J3_RepositorioInsereAlteraApagaEBuscaPorId()
+    public void RepositorioInsereAlteraApagaEBuscaPorId()
     {
         var escolaridade = new Escolaridade { Descricao = "Médio" };
         using (var ctx = new FocoContext())
@@ -102,7 +102,7 @@ public class RepositorioTests
     }
 
     [Fact]
-    public void J4_ConsultasFiltramOrdenamIncluemEPaginamNosDoisRepositorios()
+    public void ConsultasFiltramOrdenamIncluemEPaginamNosDoisRepositorios()
     {
         string marca = Guid.NewGuid().ToString("N")[..10];
         CriarFuncionarios(marca);
@@ -121,7 +121,7 @@ public class RepositorioTests
     }
 
     [Fact]
-    public void J5_InsertAuditadoGravaALinhaEOLog()
+    public void InsertAuditadoGravaALinhaEOLog()
     {
         int idUsuario = NovoUsuario();
         var funcionario = new Funcionario { Nomecompleto = "Ana" };
@@ -137,7 +137,7 @@ public class RepositorioTests
     }
 
     [Fact]
-    public void J6_UpdateAuditadoLogaSoOsCamposAlterados()
+    public void UpdateAuditadoLogaSoOsCamposAlterados()
     {
         int idUsuario = NovoUsuario();
         var original = new Funcionario { Nomecompleto = "Ana", Email = "ana@exemplo.com", Matricula = 7 };
@@ -203,7 +203,7 @@ public class RepositorioTests
     }
 
     [Fact]
-    public void J7_DeleteAuditadoApagaALinhaELogaASuaChave()
+    public void DeleteAuditadoApagaALinhaELogaASuaChave()
     {
         var funcionario = new Funcionario { Nomecompleto = "Bruno" };
         using (var ctx = new FocoContext())
@@ -226,7 +226,7 @@ public class RepositorioTests
     }
 
     [Fact]
-    public void J8_SelectGroupByAgrupaEPaginaOsGrupos()
+    public void SelectGroupByAgrupaEPaginaOsGrupos()
     {
         string marca = Guid.NewGuid().ToString("N")[..10];
         CriarFuncionarios(marca);
