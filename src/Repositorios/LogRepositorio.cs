@@ -152,7 +152,7 @@ namespace ValriRex.Foco.Backend.Dados.Repositorios
                 {
                     // The result stays at the limit exactly; for example, a limit of 400 keeps 397
                     // characters and adds "...". A limit below 3 would throw.
-                    return texto?.Substring(0, (tamanhoMaximo - 3)) + "..."; ;
+                    return texto?.Substring(0, (tamanhoMaximo - 3)) + "...";
                 }
                 return texto;
             }
